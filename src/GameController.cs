@@ -76,7 +76,7 @@ public class GameController : MonoBehaviour
     public static int starsCollected = 0;
 
 
-	public Levelfail levelFailRef;
+	public LevelFail_BikeMaster levelFailRef;
 	public ReviveHandler watchVideoRef;
 	public LevelComplte_BikeMaster lvlCompleteScriptRef;
 	public Pause_BikeMaster pauseScriptRef;
@@ -272,6 +272,7 @@ public class GameController : MonoBehaviour
         // reset to the full fixed value for the next attempt.
         LvlScore =GameController.levelscores[ LevelSelection_BikeMaster.SelectedLevel-1];
 		GameController.levelscores[LevelSelection_BikeMaster.SelectedLevel - 1] =GameController.fixedscores[LevelSelection_BikeMaster.SelectedLevel - 1];
+		DisplaySummary();
 
 
 		// The running total is reloaded from prefs before adding, so the static copy only mirrors
@@ -330,10 +331,10 @@ public class GameController : MonoBehaviour
 		// the limit for unlocking.
 		if (SelectWorld_BM.selectedWorld == 1) {
 			_alreadyUnlocked = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked,1);
-			CreateLevelButtons_BM.totalLevelsInGame =CreateLevelButtons_BM. totalLevelsInGameW1;
+			LevelButtonsCreator_BM.totalLevelsInGame =LevelButtonsCreator_BM. totalLevelsInGameW1;
 		} else if (SelectWorld_BM.selectedWorld == 2) {
 			_alreadyUnlocked = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked,1);
-			CreateLevelButtons_BM.totalLevelsInGame = CreateLevelButtons_BM.totalLevelsInGameW2;
+			LevelButtonsCreator_BM.totalLevelsInGame = LevelButtonsCreator_BM.totalLevelsInGameW2;
 		}
 
 
@@ -341,7 +342,7 @@ public class GameController : MonoBehaviour
         // The next level unlocks only when the player just beat their highest unlocked level, that
         // level is below the world's level count, and no daily challenge is running. A reward of
         // 2000 is then reported.
-        if (_alreadyUnlocked == LevelSelection_BikeMaster.SelectedLevel && _alreadyUnlocked < CreateLevelButtons_BM.totalLevelsInGame && !DailyChallangePage_BM.isDailyChalLevelPlaying)
+        if (_alreadyUnlocked == LevelSelection_BikeMaster.SelectedLevel && _alreadyUnlocked < LevelButtonsCreator_BM.totalLevelsInGame && !DailyChallangePage_BM.isDailyChalLevelPlaying)
         {
 			_alreadyUnlocked++;
 

@@ -101,10 +101,10 @@ public class LevelEditorController : MonoBehaviour
 	
 	void levelCompleted()
 	{
-
+		DisplaySummary();
 		// Reads the saved total before adding, so the total grows once per completion.
 		TotalScore = PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore, 0);
-		// LvlScore is set only in DisplaySummary; if that has not run this adds 0.
+		// LvlScore was just set by DisplaySummary.
 		TotalScore += LvlScore;
 		PlayerPrefManager.setIntVal (PlayerPrefManager.totalScore, TotalScore);
 
@@ -194,7 +194,7 @@ public class LevelEditorController : MonoBehaviour
 	/// </summary>
 	public void Continue_UserLevel()
 	{
-		AllMenuController_BikeMaster.startwithPage = 2;
+		Menu_BikeMaster.startwithPage = 2;
 		StaticVariables._SceneToLoad = "MENU_BIKEMASTER";
 		SceneManager.LoadScene("LoadingScene");
 	}

@@ -1,0 +1,23 @@
+// Stand-in for Unity's AudioSource (Unity is a host that is not here): what it was told to play,
+// no sound.
+namespace UnityEngine
+{
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float delay;
+
+		public bool isPlaying { get; private set; }
+
+		public void PlayDelayed(float delay)
+		{
+			this.delay = delay;
+			isPlaying = true;
+		}
+
+		public void Stop()
+		{
+			isPlaying = false;
+		}
+	}
+}

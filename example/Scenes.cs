@@ -160,15 +160,24 @@ public static class Scenes
 			c.focusPoint = focus.transform;
 			c.sliderControlerRef = slider;
 		}, parent: slider.transform);
-		Add<StorePage_BM>("Store", s =>
+		StorePage_BM store = Add<StorePage_BM>("Store", s =>
 		{
 			s.isStore = true;
 			s.itemsTxt = Many<Text>(3);
 			s.pagePoses = Points(2);
 			s.prvNxtBtns = Points(2);
 		}, false);
+		StoreButtonHandler.instance.allLevelsOffers = new[] { store.storeBtn_1 };
+		StoreButtonHandler.instance.allBikesOffers = new[] { store.storeBtn_2 };
+		Add<BikeUpgrade_Menu>("MenuBike", b =>
+		{
+			b.bikes = Blank(10, "Bike");
+			b.jackets = Blank(10, "Jacket");
+			b.helmets = Blank(10, "Helmet");
+			b.pants = Blank(10, "Pants");
+		});
 		var page = Add<UpgradePage_BikeMaster>("UpgradePage", p => p.camPoints = Points(5), false);
-		Add<UpgradeController_BM>("Garage", g =>
+		UpgradeController_BM garage = Add<UpgradeController_BM>("Garage", g =>
 		{
 			g.buttons = Many<Button>(5);
 			g.typeButtons = Many<Button>(10);
@@ -178,10 +187,14 @@ public static class Scenes
 			g.array_iwatchVideoCount = new[] { 0, 3, 0, 0, 3, 0, 0, 0, 0, 0 };
 			g.buttonSkins = Enumerable.Range(0, 5).Select(i => new UpgradeController_BM.TypeSkins { skins = Assets<Sprite>(10) }).ToArray();
 		}, parent: page.transform);
-		return Add<LevelSelection_BikeMaster>("LevelSelection", l =>
+		garage.coinshare_pop.SetActive(false);
+		garage.unlockAllBikesIAPPopup.SetActive(false);
+		LevelSelection_BikeMaster selection = Add<LevelSelection_BikeMaster>("LevelSelection", l =>
 		{
 			l.objs = Blank(2, "LevelSelectionPart");
 			l.objectsType1 = Blank(2, "Offer");
 		});
+		selection.IAPPopup.SetActive(false);
+		return selection;
 	}
 }

@@ -44,7 +44,7 @@ public class MenuTests : GameTest
 
 		selection.MyBike.transform.position = new Vector3(0, 0, 9);
 		Host.Frame();
-		Assert.Equal(Vector3.forward, selection.myCamera.transform.forward);
+		Assert.Equal(Vector3.forward, selection.myCamera.transform.rotation * Vector3.forward);
 
 		selection.showrating();
 		Assert.Equal("Rate to support", selection.rateScriptRef.messageText.text);
@@ -159,6 +159,7 @@ public class MenuTests : GameTest
 		Assert.True(Menu_BikeMaster.instance.pages[0].activeSelf);
 		Host.Frame(10);
 		Assert.True(store.gameObject.activeSelf);
+		Assert.Equal(Vector3.zero, store.transform.localScale);
 		Host.Frame(5);
 		Assert.False(store.gameObject.activeSelf);
 	}

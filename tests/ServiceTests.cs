@@ -192,9 +192,9 @@ public class ServiceTests : GameTest
 		SmoothFollow_2 beside = Scenes.Add<SmoothFollow_2>("Beside", f => f.target = target);
 		Host.Frame(300);
 		Assert.Equal(new Vector3(-3, 3, 0), behind.transform.position);
-		Assert.Equal(new Vector3(1, -1, 0).normalized, behind.transform.forward);
+		Assert.Equal(new Vector3(1, -1, 0).normalized, behind.transform.rotation * Vector3.forward);
 		Assert.Equal(new Vector3(3, 3, 0), ahead.transform.position);
-		Assert.Equal(new Vector3(-1, -1, 0).normalized, ahead.transform.forward);
+		Assert.Equal(new Vector3(-1, -1, 0).normalized, ahead.transform.rotation * Vector3.forward);
 		Assert.Equal(new Vector3(0, 3, 3), beside.transform.position);
 		Assert.Equal(Quaternion.identity, beside.transform.rotation);
 	}

@@ -5,13 +5,11 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float delay;
 
 		public bool isPlaying { get; private set; }
 
 		public void PlayDelayed(float delay)
 		{
-			this.delay = delay;
 			isPlaying = true;
 		}
 

@@ -112,10 +112,5 @@ namespace UnityEngine
 			return GameObject.all.Where(g => includeInactive ? !g.destroyed && !g.isPrefab : g.activeInHierarchy)
 				.SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
 		}
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 }

@@ -18,7 +18,6 @@ namespace UnityEngine
 		public Transform parent
 		{
 			get { return parentTransform; }
-			set { SetParent(value); }
 		}
 
 		public void SetParent(Transform newParent, bool worldPositionStays = true)
@@ -63,11 +62,6 @@ namespace UnityEngine
 			get { return rotation * Vector3.up; }
 		}
 
-		public Vector3 forward
-		{
-			get { return rotation * Vector3.forward; }
-		}
-
 		public Vector3 TransformPoint(Vector3 point)
 		{
 			return localToWorldMatrix.MultiplyPoint3x4(point);
@@ -86,11 +80,6 @@ namespace UnityEngine
 		public void LookAt(Transform target, Vector3 worldUp)
 		{
 			rotation = Quaternion.LookRotation(target.position - position, worldUp);
-		}
-
-		public int childCount
-		{
-			get { return children.Count; }
 		}
 
 		public Transform GetChild(int index)

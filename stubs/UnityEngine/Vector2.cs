@@ -46,10 +46,5 @@ namespace UnityEngine
 		{
 			return x.GetHashCode() ^ y.GetHashCode() << 2;
 		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("0.##") + ", " + y.ToString("0.##") + ")";
-		}
 	}
 }

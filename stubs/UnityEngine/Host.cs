@@ -92,7 +92,8 @@ namespace UnityEngine
 					b.started = true;
 					Call(b, "Start");
 				}
-				Each("FixedUpdate");
+				if (Time.timeScale > 0)
+					Each("FixedUpdate");
 				Each("Update");
 				foreach (Pending p in pending.Where(p => p.due <= Time.time).ToList())
 				{

@@ -272,7 +272,6 @@ public class GameController : MonoBehaviour
         // reset to the full fixed value for the next attempt.
         LvlScore =GameController.levelscores[ LevelSelection_BikeMaster.SelectedLevel-1];
 		GameController.levelscores[LevelSelection_BikeMaster.SelectedLevel - 1] =GameController.fixedscores[LevelSelection_BikeMaster.SelectedLevel - 1];
-		DisplaySummary();
 
 
 		// The running total is reloaded from prefs before adding, so the static copy only mirrors
@@ -280,6 +279,7 @@ public class GameController : MonoBehaviour
 		TotalScore=PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore,0);
 		TotalScore += LvlScore;
 		PlayerPrefManager.setIntVal(PlayerPrefManager.totalScore,TotalScore );
+		DisplaySummary();
         lvlCompleteScriptRef.Invoke ("Open", 2.15f);
 		
 		

@@ -80,8 +80,8 @@ public class iTween
 	}
 
 	/// <summary>
-	/// Fades the alpha of the object's SpriteRenderer or UI graphic from "a" (or "alpha") back to
-	/// its current value.
+	/// Fades the alpha of the object's SpriteRenderer or UI graphic from "a" back to its current
+	/// value.
 	/// </summary>
 	public static void FadeFrom(GameObject target, Hashtable args)
 	{
@@ -90,7 +90,7 @@ public class iTween
 		if (!sprite && !graphic)
 			return;
 		float to = sprite ? sprite.color.a : graphic.color.a;
-		float from = Number(args, args.ContainsKey("a") ? "a" : "alpha", 0);
+		float from = Number(args, "a", 0);
 		Action<float> apply = t =>
 		{
 			Color c = sprite ? sprite.color : graphic.color;

@@ -277,7 +277,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		// Slot 1 (item 2) and slot 4 (item 5) of this array decide whether the 24 h and 48 h
 		// timers still run. A value of 0 means unlocked.
-		itemsLocksStatus = PlayerPrefManager.getIntArrayVal(getCurrentCategoryKey(), 1, 10);
+		itemsLocksStatus = PlayerPrefManager.getIntArrayVal(PlayerPrefManager.bikesUnlocked, 1, 10);
 		if (itemsLocksStatus[1] == 0)
 		{
 			StaticVariables.Unlocked_Bike2 = true;

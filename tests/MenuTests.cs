@@ -259,10 +259,15 @@ public class MenuTests : GameTest
 		Assert.StartsWith("46:59:", garage.text_Timer_Bike5.text);
 
 		Host.Reset();
+		StaticVariables.Unlocked_Bike2 = false;
+		PlayerPrefManager.setIntArrayVal(PlayerPrefManager.bikesUnlocked, new[] { 1, 1, 1, 0, 1, 1, 1, 1, 1, 1 });
+		PlayerPrefManager.setStrVal(PlayerPrefManager.Timer_Bike2, DateTime.Now.AddHours(-25).ToString());
 		PlayerPrefManager.setStrVal(PlayerPrefManager.Timer_Bike5, DateTime.Now.AddHours(-49).ToString());
-		Garage();
+		garage = Garage();
 		Host.Frame();
-		Assert.Equal(0, Bikes()[4]);
+		Assert.Equal(new[] { 1, 0, 1, 0, 0, 1, 1, 1, 1, 1 }, Bikes());
+		garage.chooseItem(4);
+		Assert.Equal("Continue", garage.itemPriceTxt2.text);
 	}
 
 	[Fact]

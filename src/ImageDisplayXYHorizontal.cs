@@ -94,9 +94,9 @@ public class ImageDisplayXYHorizontal : MonoBehaviour
 		{
 			for(int i=0 ; i<img.Length ; i++)
 			{
-				// Slots are spaced two-thirds of a width apart and drawn at half size. With width
-				// 200, slot i starts at 133.3*i - 200*smoothValue.x and is 100x50.
-				rect = new Rect(texX+(imgRect.width/1.5f)*i-swipeCtrl.smoothValue.x*imgRect.width,texY, imgRect.width/2f,imgRect.height/2f);
+				// Slots are spaced two-thirds of a width apart, one slot per swipe step, and drawn at
+				// half size. With width 200, slot i starts at 133.3*(i - smoothValue.x) and is 100x50.
+				rect = new Rect(texX+(imgRect.width/1.5f)*i-swipeCtrl.smoothValue.x*(imgRect.width/1.5f),texY, imgRect.width/2f,imgRect.height/2f);
 				GUI.DrawTexture(rect,img[i]);
 				// The empty style makes the button invisible, so it only catches clicks over the
 				// image.

@@ -61,7 +61,7 @@ public class LevelFail_BikeMaster : MonoBehaviour {
 	public void Replay() {
 
 		Close ();
-		StaticVariables._SceneToLoad = "MENU_BIKEMASTER";
+		StaticVariables._SceneToLoad = "Game_Main";
 		SceneManager.LoadScene("LoadingScene");
 	}
 	

@@ -42,7 +42,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 	}
 	
 
-	void OnDisbale()
+	void OnDisable()
 	{
 		mee = null;
 	}

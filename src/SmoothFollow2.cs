@@ -29,7 +29,7 @@ public class SmoothFollow2 : MonoBehaviour {
 		if (smoothRotation)
 		{
 			// Work out the rotation we need in order to point the camera from where it is to the target
-			Quaternion wantedRotation = Quaternion.LookRotation (target.position - transform.position,Vector3.right);
+			Quaternion wantedRotation = Quaternion.LookRotation (target.position - transform.position,Vector3.up);
 			// Damp the rotation smoothly
 			transform.rotation = Quaternion.Slerp(transform.rotation, wantedRotation, Time.deltaTime * rotationDamping);
 		}

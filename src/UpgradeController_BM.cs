@@ -355,10 +355,8 @@ public class UpgradeController_BM : MonoBehaviour
 			}
 			else
 			{
-				// Subtracting the 0-23 Hours component from 47 means the display shows 47..24
-				// hours during the whole first day and again during the second, not a continuous
-				// two-day countdown.
-				text_Timer_Bike5.text = 47 - difference_Bike5.Hours + ":" + (59 - difference_Bike5.Minutes) + ":" + (59 - difference_Bike5.Seconds);
+				// Counts down from 47:59:59 over the two days, using the whole elapsed hours.
+				text_Timer_Bike5.text = 47 - (int)difference_Bike5.TotalHours + ":" + (59 - difference_Bike5.Minutes) + ":" + (59 - difference_Bike5.Seconds);
 			}
 		}
 	}
@@ -435,7 +433,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if (currentSelection == selections[1])
 		{
-			bikeUpgradeRef.current_jacketMenu = 1;
+			bikeUpgradeRef.current_jacketMenu = numb;
 		}
 		else if (currentSelection == selections[2])
 		{
@@ -443,7 +441,7 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if (currentSelection == selections[3])
 		{
-			bikeUpgradeRef.current_pantMenu = 1;
+			bikeUpgradeRef.current_pantMenu = numb;
 		}
 		else if (currentSelection == selections[4])
 		{

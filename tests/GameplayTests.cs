@@ -215,6 +215,7 @@ public class GameplayTests : GameTest
 		Assert.Equal("MENU_BIKEMASTER", StaticVariables._SceneToLoad);
 		popup.Replay();
 		Assert.False(popup.gameObject.activeSelf);
+		Assert.Equal("Game_Main", StaticVariables._SceneToLoad);
 		Assert.Equal("LoadingScene", SceneManager.GetActiveScene().name);
 	}
 }

@@ -194,6 +194,12 @@ public class MenuTests : GameTest
 		garage.chooseItem(4);
 		Assert.Equal("250", garage.itemPriceTxt2.text);
 		Assert.Equal(new[] { false, false, false, true }, garage.bikeUpgradeRef.helmets.Take(4).Select(h => h.activeSelf));
+		garage.SelectCategory("Jersey");
+		garage.chooseItem(3);
+		garage.SelectCategory("Pants");
+		garage.chooseItem(2);
+		Assert.Equal(new[] { false, false, true }, garage.bikeUpgradeRef.jackets.Take(3).Select(j => j.activeSelf));
+		Assert.Equal(new[] { false, true, false }, garage.bikeUpgradeRef.pants.Take(3).Select(p => p.activeSelf));
 	}
 
 	[Fact]
@@ -256,7 +262,7 @@ public class MenuTests : GameTest
 		garage = Garage();
 		Host.Frame();
 		Assert.Equal(new[] { 0, 1 }, new[] { Bikes()[1], Bikes()[4] });
-		Assert.StartsWith("46:59:", garage.text_Timer_Bike5.text);
+		Assert.StartsWith("22:59:", garage.text_Timer_Bike5.text);
 
 		Host.Reset();
 		StaticVariables.Unlocked_Bike2 = false;

@@ -175,6 +175,12 @@ public class ServiceTests : GameTest
 		Host.Mouse(new Vector3(655, 350));
 		Host.Mouse(new Vector3(655, 350), up: true);
 		Assert.Equal("", strip.tex.text);
+
+		Host.Mouse(new Vector3(700, 350), down: true);
+		Host.Mouse(new Vector3(572, 350));
+		Host.Mouse(new Vector3(572, 350), up: true);
+		Host.Frame(60);
+		Assert.Equal(0, GUI.drawn[1].rect.x, 2);
 	}
 
 	[Fact]
@@ -197,6 +203,9 @@ public class ServiceTests : GameTest
 		Assert.Equal(new Vector3(-1, -1, 0).normalized, ahead.transform.rotation * Vector3.forward);
 		Assert.Equal(new Vector3(0, 3, 3), beside.transform.position);
 		Assert.Equal(Quaternion.identity, beside.transform.rotation);
+		target.rotation = Quaternion.identity;
+		Host.Frame(300);
+		Assert.Equal(new Vector3(0, 1, 1).normalized, behind.transform.rotation * Vector3.up);
 	}
 
 	[Fact]

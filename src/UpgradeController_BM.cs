@@ -421,7 +421,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	public void chooseItem(int numb)
 	{
-		if ((bool)UpgradePage_BikeMaster.instance)
+		if (UpgradePage_BikeMaster.instance)
 		{
 			UpgradePage_BikeMaster.instance.SetBikesRotation();
 		}
@@ -625,12 +625,12 @@ public class UpgradeController_BM : MonoBehaviour
 		}
 		else if (currentItemSelectedIndex == 2)
 		{
-			if ((bool)Purchaser.Instance)
+			if (Purchaser.Instance)
 			{
 				Purchaser.Instance.BuyProductID(11);
 			}
 		}
-		else if (currentItemSelectedIndex == 5 && (bool)Purchaser.Instance)
+		else if (currentItemSelectedIndex == 5 && Purchaser.Instance)
 		{
 			Purchaser.Instance.BuyProductID(12);
 		}
@@ -639,12 +639,12 @@ public class UpgradeController_BM : MonoBehaviour
 
 	private void showBuyAlert()
 	{
-		BuyAlert.SetActive(value: true);
+		BuyAlert.SetActive(true);
 	}
 
 	public void BuyItemYes()
 	{
-		BuyAlert.SetActive(value: false);
+		BuyAlert.SetActive(false);
 		// The coins are taken away before the unlock is saved. The price comes from the current
 		// category but the unlock goes into the bikes array.
 		StoreManager.DeductCoins(priceDetailsList[currentCategoryIndex].price[currentItemSelectedIndex - 1]);
@@ -652,7 +652,7 @@ public class UpgradeController_BM : MonoBehaviour
 		PlayerPrefManager.setIntArrayVal(PlayerPrefManager.bikesUnlocked, itemsLocksStatus);
 		Debug.Log("  aft Val" + itemsLocksStatus[currentItemSelectedIndex - 1]);
 		checkLokStatsAndShowPrices(currentItemSelectedIndex);
-		if (currentItemSelectedIndex == 4 && (bool)AchievementUnlockHandler.myScript)
+		if (currentItemSelectedIndex == 4 && AchievementUnlockHandler.myScript)
 		{
 			AchievementUnlockHandler.myScript.BikerSkull_Fifth();
 		}
@@ -682,7 +682,7 @@ public class UpgradeController_BM : MonoBehaviour
 				PlayerPrefManager.setIntArrayVal(PlayerPrefManager.bikesUnlocked, itemsLocksStatus);
 				checkLokStatsAndShowPrices(currentItemSelectedIndex);
 				Debug.LogError("Video Success: " + itemsLocksStatus[currentItemSelectedIndex - 1] + " currentItemSelectedIndex" + currentItemSelectedIndex);
-				if ((bool)AchievementUnlockHandler.myScript)
+				if (AchievementUnlockHandler.myScript)
 				{
 					AchievementUnlockHandler.myScript.BikeOn_First();
 				}
@@ -700,7 +700,7 @@ public class UpgradeController_BM : MonoBehaviour
 			PlayerPrefManager.setIntArrayVal(PlayerPrefManager.bikesUnlocked, itemsLocksStatus);
 			checkLokStatsAndShowPrices(currentItemSelectedIndex);
 			Debug.LogError("Share Success: " + itemsLocksStatus[currentItemSelectedIndex - 1] + " currentItemSelectedIndex" + currentItemSelectedIndex);
-			if ((bool)AchievementUnlockHandler.myScript)
+			if (AchievementUnlockHandler.myScript)
 			{
 				AchievementUnlockHandler.myScript.BikerSkull_Fifth();
 			}
@@ -723,7 +723,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	public void buy2ndBike()
 	{
-		BuyAlert.SetActive(value: false);
+		BuyAlert.SetActive(false);
 		// Slot 1 is bike 2. It is unlocked without a coin charge.
 		itemsLocksStatus[1] = 0;
 		PlayerPrefManager.setIntArrayVal(PlayerPrefManager.bikesUnlocked, itemsLocksStatus);
@@ -734,12 +734,12 @@ public class UpgradeController_BM : MonoBehaviour
 
 	private void openSharepop()
 	{
-		coinshare_pop.SetActive(value: true);
+		coinshare_pop.SetActive(true);
 	}
 
 	public void CloseSharepop()
 	{
-		coinshare_pop.SetActive(value: false);
+		coinshare_pop.SetActive(false);
 	}
 
 	public void ShareandgetCoins()
@@ -748,7 +748,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	public void BuyItemNo()
 	{
-		BuyAlert.SetActive(value: false);
+		BuyAlert.SetActive(false);
 	}
 
 	private void getLocksStatus()
@@ -860,7 +860,7 @@ public class UpgradeController_BM : MonoBehaviour
 			currentItem++;
 			currentBike = currentItem;
 			isReady = false;
-			if ((bool)SoundManager.obj)
+			if (SoundManager.obj)
 			{
 				SoundManager.obj.PlaySource1Clip(1);
 			}
@@ -869,9 +869,9 @@ public class UpgradeController_BM : MonoBehaviour
 			// already be in range here, or typeButtons[numb - 1] would fail.
 			chooseItem(currentItem);
 			CheckPNBtnsStatus();
-			bikeEffect.gameObject.SetActive(value: false);
+			bikeEffect.gameObject.SetActive(false);
 			// Turning the effect off and then on again restarts it on each change.
-			bikeEffect.gameObject.SetActive(value: true);
+			bikeEffect.gameObject.SetActive(true);
 			yield return new WaitForSeconds(0.2f);
 			isReady = true;
 		}
@@ -884,15 +884,15 @@ public class UpgradeController_BM : MonoBehaviour
 			currentItem--;
 			currentBike = currentItem;
 			isReady = false;
-			if ((bool)SoundManager.obj)
+			if (SoundManager.obj)
 			{
 				SoundManager.obj.PlaySource1Clip(1);
 			}
 			yield return new WaitForSeconds(0.2f);
 			chooseItem(currentItem);
 			CheckPNBtnsStatus();
-			bikeEffect.gameObject.SetActive(value: false);
-			bikeEffect.gameObject.SetActive(value: true);
+			bikeEffect.gameObject.SetActive(false);
+			bikeEffect.gameObject.SetActive(true);
 			yield return new WaitForSeconds(0.2f);
 			isReady = true;
 		}
@@ -909,17 +909,17 @@ public class UpgradeController_BM : MonoBehaviour
 		// Keeps currentItem between 1 and the number of type buttons.
 		currentItem = Mathf.Clamp(currentItem, 1, typeButtons.Length);
 		currentBike = currentItem;
-		nxtBtn.SetActive(value: true);
-		PrevBtn.SetActive(value: true);
+		nxtBtn.SetActive(true);
+		PrevBtn.SetActive(true);
 		// Next is hidden one item before the last button, so with 10 buttons the last item
 		// reachable by Next is 9.
 		if (currentItem >= typeButtons.Length - 1)
 		{
-			nxtBtn.SetActive(value: false);
+			nxtBtn.SetActive(false);
 		}
 		if (currentItem <= 1)
 		{
-			PrevBtn.SetActive(value: false);
+			PrevBtn.SetActive(false);
 		}
 	}
 
@@ -950,14 +950,14 @@ public class UpgradeController_BM : MonoBehaviour
 
 	public void OpenIAPPopup()
 	{
-		unlockAllBikesIAPPopup.SetActive(value: true);
+		unlockAllBikesIAPPopup.SetActive(true);
 		Text_IAPCost.text = PlayerPrefs.GetString(AdsManager.Instance.productIds[1].id, "Buy");
 		iTween.ScaleTo(unlockAllBikesIAPPopup, iTween.Hash("scale", Vector3.one, "time", 0.25f, "delay", 0.1f, "easetype", iTween.EaseType.easeOutBack));
 	}
 
 	public void IAPPopupBuyClick()
 	{
-		if ((bool)Purchaser.Instance)
+		if (Purchaser.Instance)
 		{
 			Purchaser.Instance.BuyProductID(1);
 		}
@@ -968,6 +968,6 @@ public class UpgradeController_BM : MonoBehaviour
 		// The popup is hidden at once, so the shrink tween is not seen. Opening it scales it back
 		// to one.
 		iTween.ScaleTo(unlockAllBikesIAPPopup, iTween.Hash("scale", Vector3.zero, "time", 0.15f, "delay", 0f, "easetype", iTween.EaseType.easeInBack));
-		unlockAllBikesIAPPopup.SetActive(value: false);
+		unlockAllBikesIAPPopup.SetActive(false);
 	}
 }

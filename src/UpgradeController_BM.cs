@@ -68,7 +68,7 @@ public class UpgradeController_BM : MonoBehaviour
 
 	private int currentCategoryIndex = 4;
 
-	private int[] values = new int[11]
+	private int[] spec1Values = new int[11]
 	{
 		0,
 		3,
@@ -83,7 +83,7 @@ public class UpgradeController_BM : MonoBehaviour
 		4
 	};
 
-	private int[] values2 = new int[11]
+	private int[] spec2Values = new int[11]
 	{
 		3,
 		1,
@@ -98,7 +98,7 @@ public class UpgradeController_BM : MonoBehaviour
 		4
 	};
 
-	private int[] values3 = new int[11]
+	private int[] spec3Values = new int[11]
 	{
 		1,
 		2,
@@ -113,7 +113,7 @@ public class UpgradeController_BM : MonoBehaviour
 		4
 	};
 
-	private string[] names1 = new string[10]
+	private string[] bikeNames = new string[10]
 	{
 		"Stingray VZR",
 		"Hopper 500 XT",
@@ -127,7 +127,7 @@ public class UpgradeController_BM : MonoBehaviour
 		"Blizz Ride"
 	};
 
-	private string[] names2 = new string[10]
+	private string[] packNames = new string[10]
 	{
 		"SpeedRay Pack",
 		"Crimson Pack",
@@ -141,7 +141,7 @@ public class UpgradeController_BM : MonoBehaviour
 		"Ultimate Pack"
 	};
 
-	private int[] price1 = new int[10]
+	private int[] bikePrices = new int[10]
 	{
 		0,
 		5000,
@@ -155,7 +155,7 @@ public class UpgradeController_BM : MonoBehaviour
 		1500000
 	};
 
-	private int[] price2 = new int[10]
+	private int[] jerseyPrices = new int[10]
 	{
 		0,
 		200,
@@ -169,7 +169,7 @@ public class UpgradeController_BM : MonoBehaviour
 		1000
 	};
 
-	private int[] price3 = new int[10]
+	private int[] helmetPrices = new int[10]
 	{
 		0,
 		100,
@@ -183,7 +183,7 @@ public class UpgradeController_BM : MonoBehaviour
 		650
 	};
 
-	private int[] price4 = new int[10]
+	private int[] pantsPrices = new int[10]
 	{
 		0,
 		100,
@@ -197,7 +197,7 @@ public class UpgradeController_BM : MonoBehaviour
 		800
 	};
 
-	private int[] price5 = new int[10]
+	private int[] packPrices = new int[10]
 	{
 		0,
 		5000,
@@ -670,13 +670,13 @@ public class UpgradeController_BM : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("Bike_" + currentItemSelectedIndex, 0);
 			}
-			int num = PlayerPrefs.GetInt("Bike_" + currentItemSelectedIndex);
-			num++;
-			PlayerPrefs.SetInt("Bike_" + currentItemSelectedIndex, num);
-			Debug.Log("Count of video: " + num + " Videos to Watch: " + array_iwatchVideoCount[currentItemSelectedIndex - 1]);
+			int watchedCount = PlayerPrefs.GetInt("Bike_" + currentItemSelectedIndex);
+			watchedCount++;
+			PlayerPrefs.SetInt("Bike_" + currentItemSelectedIndex, watchedCount);
+			Debug.Log("Count of video: " + watchedCount + " Videos to Watch: " + array_iwatchVideoCount[currentItemSelectedIndex - 1]);
 			// The slot unlocks once the watched count reaches the required count for item 2 (array
 			// index 1).
-			if (num >= array_iwatchVideoCount[currentItemSelectedIndex - 1])
+			if (watchedCount >= array_iwatchVideoCount[currentItemSelectedIndex - 1])
 			{
 				itemsLocksStatus[currentItemSelectedIndex - 1] = 0;
 				PlayerPrefManager.setIntArrayVal(PlayerPrefManager.bikesUnlocked, itemsLocksStatus);
@@ -687,7 +687,7 @@ public class UpgradeController_BM : MonoBehaviour
 					AchievementUnlockHandler.myScript.BikeOn_First();
 				}
 			}
-			mtext_videoCount.text = (array_iwatchVideoCount[currentItemSelectedIndex - 1] - num).ToString();
+			mtext_videoCount.text = (array_iwatchVideoCount[currentItemSelectedIndex - 1] - watchedCount).ToString();
 		}
 	}
 
@@ -786,17 +786,17 @@ public class UpgradeController_BM : MonoBehaviour
 	{
 		// The spec tables are indexed by item number directly (1..10), with 11 entries so that
 		// index 10 is valid. The names arrays use numm - 1.
-		specsArray[0].overrideSprite = specsSkins[values[numm]];
-		specsArray[1].overrideSprite = specsSkins[values2[numm]];
-		specsArray[2].overrideSprite = specsSkins[values3[numm]];
+		specsArray[0].overrideSprite = specsSkins[spec1Values[numm]];
+		specsArray[1].overrideSprite = specsSkins[spec2Values[numm]];
+		specsArray[2].overrideSprite = specsSkins[spec3Values[numm]];
 		if (type == 1)
 		{
 			// Type 1 uses bike names and any other type uses pack names.
-			_NameTxt.text = names1[numm - 1];
+			_NameTxt.text = bikeNames[numm - 1];
 		}
 		else
 		{
-			_NameTxt.text = names2[numm - 1];
+			_NameTxt.text = packNames[numm - 1];
 		}
 	}
 
@@ -807,35 +807,30 @@ public class UpgradeController_BM : MonoBehaviour
 	/// </summary>
 	private void AddPricesInfo()
 	{
-		int num = 0;
-		priceDetailsList[num].price = new int[10];
-		for (int i = 0; i < price1.Length; i++)
+		priceDetailsList[0].price = new int[10];
+		for (int i = 0; i < bikePrices.Length; i++)
 		{
-			priceDetailsList[num].price[i] = price1[i];
+			priceDetailsList[0].price[i] = bikePrices[i];
 		}
-		num++;
-		priceDetailsList[num].price = new int[10];
-		for (int j = 0; j < price2.Length; j++)
+		priceDetailsList[1].price = new int[10];
+		for (int j = 0; j < jerseyPrices.Length; j++)
 		{
-			priceDetailsList[num].price[j] = price2[j];
+			priceDetailsList[1].price[j] = jerseyPrices[j];
 		}
-		num++;
-		priceDetailsList[num].price = new int[10];
-		for (int k = 0; k < price3.Length; k++)
+		priceDetailsList[2].price = new int[10];
+		for (int k = 0; k < helmetPrices.Length; k++)
 		{
-			priceDetailsList[num].price[k] = price3[k];
+			priceDetailsList[2].price[k] = helmetPrices[k];
 		}
-		num++;
 		priceDetailsList[3].price = new int[10];
-		for (int l = 0; l < price4.Length; l++)
+		for (int l = 0; l < pantsPrices.Length; l++)
 		{
-			priceDetailsList[3].price[l] = price4[l];
+			priceDetailsList[3].price[l] = pantsPrices[l];
 		}
-		num++;
 		priceDetailsList[4].price = new int[10];
-		for (int m = 0; m < price5.Length; m++)
+		for (int m = 0; m < packPrices.Length; m++)
 		{
-			priceDetailsList[4].price[m] = price5[m];
+			priceDetailsList[4].price[m] = packPrices[m];
 		}
 	}
 
@@ -926,7 +921,7 @@ public class UpgradeController_BM : MonoBehaviour
 	public int ShowLastBike()
 	{
 		itemsLocksStatus = PlayerPrefManager.getIntArrayVal(PlayerPrefManager.bikesUnlocked, 1, 10);
-		int num = 0;
+		int unlockedCount = 0;
 		int result = 0;
 		// result ends as the highest unlocked zero-based slot. The method returns it plus one,
 		// which is the item number.
@@ -935,12 +930,12 @@ public class UpgradeController_BM : MonoBehaviour
 			if (itemsLocksStatus[i] == 0)
 			{
 				result = i;
-				num++;
+				unlockedCount++;
 			}
 		}
 		// Nine unlocked entries mark all bikes done. This matches unlockAll_bikeyes, which clears
 		// only nine slots.
-		if (num >= 9)
+		if (unlockedCount >= 9)
 		{
 			PlayerPrefs.SetString(PlayerPrefManager.AllbikesDone, "true");
 			StoreButtonHandler.instance.CheckUnlock();

@@ -133,8 +133,8 @@ public class GameController : MonoBehaviour
 		levelCompleteEvent += levelCompleted;
         GameController.isLevelCompleted = false;
         GameObject levelholder = GameObject.Find("AllLevelsHolder");
-        levelholder.transform.GetChild(0).transform.gameObject.SetActive(true);
-        levelholder.transform.GetChild(0).transform.GetComponent<LevelsManager>().instantiateLevels();
+        levelholder.transform.GetChild(0).gameObject.SetActive(true);
+        levelholder.transform.GetChild(0).GetComponent<LevelsManager>().instantiateLevels();
 		StaticVariables.eGameState = InGameState.GamePlay;
 
 
@@ -283,8 +283,6 @@ public class GameController : MonoBehaviour
         lvlCompleteScriptRef.Invoke ("Open", 2.15f);
 		
 		
-		string s = PlayerPrefs.GetString (PlayerPrefManager.AllbikesDone,"false");
-
 		UnlockNextLevel();
 
 		StartCoroutine (showLevelCompAnim ());
@@ -423,7 +421,7 @@ public class GameController : MonoBehaviour
     {
         for (int i = 0; i < 3; i++)
         {
-            GameObject eff = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]) as GameObject;
+            GameObject eff = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
             // Each of the three effects is offset to the left by zpos: 3, 1.5 and 0 units, spaced
             // 0.5 seconds apart.
             eff.transform.position =lcEffectsPos- new Vector3(zpos[i], 0, 0);

@@ -73,15 +73,15 @@ public class LevelEditorController : MonoBehaviour
 	{
 		// Static events hold this handler until OnDisable removes it; without that removal a
 		// destroyed controller would still be called.
-		LevelEditorController.levelFailEvent += new LevelEditorController.LevelFail(levelFailed);
-		levelCompleteEvent += new LevelEditorController.LevelComplete (levelCompleted);
+		levelFailEvent += levelFailed;
+		levelCompleteEvent += levelCompleted;
 		isLevelCompleted = false;
 	}
 	
 	void OnDisable()
 	{
-		LevelEditorController.levelFailEvent -= new LevelEditorController.LevelFail(levelFailed);
-		levelCompleteEvent -= new LevelEditorController.LevelComplete (levelCompleted);
+		levelFailEvent -= levelFailed;
+		levelCompleteEvent -= levelCompleted;
 	}
 	
 	

@@ -58,9 +58,9 @@ public class CrashlyticsHandler : MonoBehaviour {
 	
 	public static void TrackPurchaseEvent(string productId) {
 		// Products missing from productsDict are not logged at all; the price comes from store
-		// metadata, cast to decimal.
+		// metadata.
 		if(Purchaser.Instance.productsDict.ContainsKey(productId)) {
-			Fabric.Answers.Answers.LogPurchase((decimal)Purchaser.Instance.productsDict[productId].metadata.localizedPrice,
+			Fabric.Answers.Answers.LogPurchase(Purchaser.Instance.productsDict[productId].metadata.localizedPrice,
 			                                   Purchaser.Instance.productsDict[productId].metadata.isoCurrencyCode,
 			                                   true, null, null, productId, null);
 			

@@ -128,8 +128,7 @@ public class LevelSObject : MonoBehaviour {
 	{
 		// Rounds to the nearest whole unit, so 3.4 gives 3 (focused) and 3.6 gives 4 (not
 		// focused).
-		int f = Mathf.RoundToInt( Vector3.Distance(transform.position , objToCheck.position));
-		return f;
+		return Mathf.RoundToInt( Vector3.Distance(transform.position , objToCheck.position));
 	}
 	
 }

@@ -7,7 +7,7 @@ public class SliderControllerNew : MonoBehaviour {
 	Vector3 orignalPos;
 	public bool isReady;
 	public GameObject Slider;
-	float ydiff;
+	float xdiff;
 	float initx;
 	float offset;
 	float Maxlimit;
@@ -38,11 +38,11 @@ public class SliderControllerNew : MonoBehaviour {
 		}
 		if (onpress)
 		{
-			ydiff = Input.mousePosition.x-initx;
+			xdiff = Input.mousePosition.x-initx;
 			initx = Input.mousePosition.x;
 			// One pixel of drag per frame becomes 0.0053 units, applied twice below. A 100 px drag
 			// in one frame moves the slider about 1.06 units.
-			offset = ((float)ydiff)*0.0053f;
+			offset = xdiff*0.0053f;
 		}
 		else
 		{

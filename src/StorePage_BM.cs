@@ -87,8 +87,7 @@ public class StorePage_BM : MonoBehaviour
 	public void Close()
 	{
 		blurBg.gameObject.SetActive(false);
-		float speed=0.15f;
-		iTween.ScaleTo(gameObject,iTween.Hash("scale",Vector3.zero,"time",speed,"delay",0,"easetype",iTween.EaseType.easeInBack));
+		iTween.ScaleTo(gameObject,iTween.Hash("scale",Vector3.zero,"time",0.15f,"delay",0,"easetype",iTween.EaseType.easeInBack));
 
 		// Goes back to the menu only when the store was opened from it.
 		if(Menu_BikeMaster.iAmIn=="menu")
@@ -163,9 +162,6 @@ public class StorePage_BM : MonoBehaviour
 		for(int i=1;i<allVal.Length;i++)
 		{			
 			if(allVal[i-1]==0)			{
-				
-				if(ret)
-					ret=true;
 				
 				allVal[i-1]=0;
 				PlayerPrefManager.setIntArrayVal(PlayerPrefManager.bikesUnlocked,allVal);

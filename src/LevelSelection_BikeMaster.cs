@@ -69,14 +69,14 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 			{
 				// 15 unlocked levels means the whole world is open, so the unlock-all button is
 				// hidden.
-				if(PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked , 1) >= 15)	
+				if(PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked , 1) >= LevelButtonsCreator_BM.totalLevelsInGameW1)	
 					{
 						objectsType1[1].SetActive(false);
 					}
 			}
 		else if(SelectWorld_BM.selectedWorld ==2)
 			{
-				if(PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked , 1) >= 15)
+				if(PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked , 1) >= LevelButtonsCreator_BM.totalLevelsInGameW2)
 					{
 						objectsType1[1].SetActive(false);
 					}
@@ -84,7 +84,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 			
 		StaticVariables.levelSelectionOpenedCount++;
 		// Every third opening shows the offer, unless either world already has 15 levels unlocked.
-		if(StaticVariables.levelSelectionOpenedCount%3==0 && PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked , 1) != 15 && PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked , 1) != 15)
+		if(StaticVariables.levelSelectionOpenedCount%3==0 && PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked , 1) != LevelButtonsCreator_BM.totalLevelsInGameW1 && PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked , 1) != LevelButtonsCreator_BM.totalLevelsInGameW2)
 		{
 			OpenIAPPopup();
 		}
@@ -141,8 +141,8 @@ public class LevelSelection_BikeMaster : MonoBehaviour {
 	public void unlockalllevels()
 	{
 		// Both worlds are set to 15, the same value Open treats as fully unlocked.
-		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked,15);
-		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wb_Unlocked,15);
+		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked,LevelButtonsCreator_BM.totalLevelsInGameW1);
+		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wb_Unlocked,LevelButtonsCreator_BM.totalLevelsInGameW2);
 		
 		objectsType1[1].gameObject.SetActive(false);
 			

@@ -22,7 +22,7 @@ public class StoreButtonHandler : MonoBehaviour
 			foreach (GameObject o in allBikesOffers)
 				o.SetActive(false);
 		}
-		if (PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1) >= 15 && PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked, 1) >= 15)
+		if (PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, 1) >= LevelButtonsCreator_BM.totalLevelsInGameW1 && PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked, 1) >= LevelButtonsCreator_BM.totalLevelsInGameW2)
 		{
 			foreach (GameObject o in allLevelsOffers)
 				o.SetActive(false);

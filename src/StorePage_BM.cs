@@ -144,8 +144,8 @@ public class StorePage_BM : MonoBehaviour
 	public void unlockalllevels()
 	{
 		// 15 meets the threshold that CheckForButtonVisibility tests.
-		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked,15);	
-		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wb_Unlocked,15);	
+		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wa_Unlocked,LevelButtonsCreator_BM.totalLevelsInGameW1);	
+		PlayerPrefManager.setIntVal(PlayerPrefManager.levels_Wb_Unlocked,LevelButtonsCreator_BM.totalLevelsInGameW2);	
 		CheckForButtonVisibility ();
 	}
 
@@ -182,7 +182,7 @@ public class StorePage_BM : MonoBehaviour
 			bool bikeFlag=false;
 
 			// An unset count reads as 1. Both worlds must reach 15.
-			if(PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked,1)>=15 && PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked,1)>=15 )			
+			if(PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked,1)>=LevelButtonsCreator_BM.totalLevelsInGameW1 && PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wb_Unlocked,1)>=LevelButtonsCreator_BM.totalLevelsInGameW2 )			
 			{
 				levelFlag=true;
 			}

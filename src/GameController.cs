@@ -98,7 +98,7 @@ public class GameController : MonoBehaviour
 
     public GameObject unlockall;
 
-    float[] zpos = new float[]{ 3f, 1.5f, 0f, 3f, 1.5f, 0f};
+    float[] xOffsets = new float[]{ 3f, 1.5f, 0f, 3f, 1.5f, 0f};
     void Start()
     {
         unlockall.SetActive(false);
@@ -422,9 +422,9 @@ public class GameController : MonoBehaviour
         for (int i = 0; i < 3; i++)
         {
             GameObject eff = Instantiate(GameEffectsControler.instance.EndParticleEffects[i]);
-            // Each of the three effects is offset to the left by zpos: 3, 1.5 and 0 units, spaced
-            // 0.5 seconds apart.
-            eff.transform.position =lcEffectsPos- new Vector3(zpos[i], 0, 0);
+            // Each of the three effects is offset to the left by xOffsets: 3, 1.5 and 0 units,
+            // spaced 0.5 seconds apart.
+            eff.transform.position =lcEffectsPos- new Vector3(xOffsets[i], 0, 0);
             yield return new WaitForSeconds(0.5f);
         }
     }

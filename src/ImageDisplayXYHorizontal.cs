@@ -73,7 +73,7 @@ public class ImageDisplayXYHorizontal : MonoBehaviour
 		
 	}
 	
-	private string str;
+	private string clickedButton;
 	void OnGUI ()
 	{
 		// The matrix is rebuilt only when the angle or position changes. swipeCtrl gets the same
@@ -103,7 +103,7 @@ public class ImageDisplayXYHorizontal : MonoBehaviour
 				if(GUI.Button(rect,"sdad",new GUIStyle()))
 				{
 					
-					str="Button"+i;
+					clickedButton="Button"+i;
 					
 					checkClick();
 					
@@ -173,8 +173,8 @@ public class ImageDisplayXYHorizontal : MonoBehaviour
 		// Clicks are reported only while SwipeControlXY.canClickable is true.
 		if(SwipeControlXY.canClickable==true)
 		{
-			print("Clicked On "+str);
-			tex.text="Clicked On "+str;				
+			print("Clicked On "+clickedButton);
+			tex.text="Clicked On "+clickedButton;				
 		}
 		
 	}

@@ -93,7 +93,7 @@ public class LevelEditorController : MonoBehaviour
 	/// <summary>
 	/// Only the first three offsets are read, since showLevelCompAnim loops three times.
 	/// </summary>
-	float[] zpos = {3.0f,1.5f,0.0f,3.0f,1.5f,0.0f};
+	float[] xOffsets = {3.0f,1.5f,0.0f,3.0f,1.5f,0.0f};
 	void levelFailed()
 	{
 		Debug.Log ("-- level failed");
@@ -133,7 +133,7 @@ public class LevelEditorController : MonoBehaviour
 		while(i<3)
 		{
 			GameObject eff =  Instantiate( GameEffectsControler.instance.EndParticleEffects[i]);
-			eff.transform.position =lcEffectsPos - new Vector3(zpos[i],0,0);
+			eff.transform.position =lcEffectsPos - new Vector3(xOffsets[i],0,0);
 			yield return new WaitForSeconds(0.5f);
 			i++;
 		}

@@ -10,7 +10,7 @@ public class LevelFail_BikeMaster : MonoBehaviour {
 	public GameObject[] objectsType1;
 	public GameObject[] objectsType2;
 	public static LevelFail_BikeMaster mee;
-	float val = 100;
+	float moveValue = 100;
 	string[] failText={"Try  again now!","You Failed!"
 						,"Track Crash!","Bike Busted!"};
 	public Text textToShow;
@@ -22,16 +22,16 @@ public class LevelFail_BikeMaster : MonoBehaviour {
 		Time.timeScale  =1;
 		foreach(GameObject o in objectsType1)
 		{
-			iTween.MoveFrom(o , iTween.Hash( "x" ,o.transform.position.x - val ,"time",0.5f,"delay",0f));
+			iTween.MoveFrom(o , iTween.Hash( "x" ,o.transform.position.x - moveValue ,"time",0.5f,"delay",0f));
 		}
 
 		// Each object in objectsType2 starts 0.2 seconds after the previous one: 0.5, 0.7, 0.9 and
 		// so on.
-		float ti = 0.5f;
+		float delay = 0.5f;
 		foreach(GameObject o in objectsType2)
 		{
-			iTween.ScaleFrom(o , iTween.Hash( "Scale" ,Vector3.zero ,"time",1,"delay",ti));
-			ti+=0.2f;
+			iTween.ScaleFrom(o , iTween.Hash( "Scale" ,Vector3.zero ,"time",1,"delay",delay));
+			delay+=0.2f;
 		}
 
 		// Random.Range with int bounds excludes the upper bound, so every index is valid.

@@ -32,7 +32,7 @@ public class LevelSObject : MonoBehaviour {
 	Vector3 orgPos;
 	bool canCheck;
 	
-	Color col1,col2;
+	Color unlockedColor,lockedColor;
 	
 	void Start()
 	{
@@ -44,11 +44,11 @@ public class LevelSObject : MonoBehaviour {
 		
 		UpdateSprite ();
 
-		col1 = skin.color;
-		col1.a = 1;
+		unlockedColor = skin.color;
+		unlockedColor.a = 1;
 		
-		col2 = skin.color;
-		col2.a = 0.3f;
+		lockedColor = skin.color;
+		lockedColor.a = 0.3f;
 
 		star1.gameObject.SetActive(false);
 		star2.gameObject.SetActive(false);
@@ -116,11 +116,11 @@ public class LevelSObject : MonoBehaviour {
 		
 		if(isLock == 1)
 		{
-			skin.color = col2;
+			skin.color = lockedColor;
 		}
 		else
 		{
-			skin.color = col1;
+			skin.color = unlockedColor;
 		}
 	}
 	

@@ -10,7 +10,7 @@ public class Scalecontrols : MonoBehaviour
 		{
 			// Every child of Controls must have a GUITexture, or this throws.
 			Guitexscale.buttoncalculations (child.GetComponent<GUITexture> ().pixelInset.width, child.GetComponent<GUITexture> ().pixelInset.height, 1280, 720);
-			child.GetComponent<GUITexture> ().pixelInset = new Rect (0, 0, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval);
+			child.GetComponent<GUITexture> ().pixelInset = new Rect (0, 0, Screen.width / Guitexscale.widthDivisor, Screen.width / Guitexscale.heightDivisor);
 		}
 	
 		
